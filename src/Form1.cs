@@ -505,9 +505,10 @@ namespace 構文解析
 						WordValue += AllText[ptrText];
 						ptrText++;
 					}
+					continue; // 文字列の次の文字も通常どおり調べる
 				}
-				// Guards the append below, because a continuation or a string may have used up the
-				// rest of the text.
+				// Guards the append below, because a continuation may have used up the rest of the
+				// text.
 				if(ptrText >= AllText.Length) break;
  				WordValue += AllText[ptrText];
 				ptrText++;
@@ -545,6 +546,7 @@ namespace 構文解析
 			// would stay in AllStatement.
 			numberOfFunction = 0;
 			IfStackP = 0;
+			DoStackP = 0;
 			numPolish = 0;
 			numStatement    = 0;
 			numStatementNo  = 0;
@@ -1297,6 +1299,135 @@ namespace 構文解析
 			// Runs even after an error break, so the operators still on the stack are written out.
 			popProcE();
 		}
+		// 式を逆ポーランド記法にして全体に加える
+		private void 式設定() {
+			SA0();
+			if(checkBox1.Checked) debugSA(numStatement);
+			現Polishのオブジェクト設定();
+		}
+		/// <summary>
+		/// Appends the code of one statement, tokenX[0..numTokenX), to AllStatement. Every
+		/// statement starts with "StNo". A forward jump is a "Number" whose str is patched once the
+		/// target is known.
+		/// </summary>
+		private void SA()
+		{
+			if(numTokenX==0) return; // 空白だけの文
+			int 文頭 = numStatement;
+			SA設定("StNo",0,(numStatementNo++).ToString());
+			int i = 0, p;
+			string 文 = "";
+			if(tokenX[0].type=="Name") 文 = tokenX[0].str;
+			switch(文){
+				case "if":
+					if論理式(ref i);
+					式設定();
+					IfPush(文頭,numStatement,0);
+					SA設定("Number",0,"0"); // 偽のときの飛び先
+					SA設定("then",0,"then");
+					break;
+				case "else":
+					p = numStatement;
+					SA設定("Number",0,"0"); // end ifへ
+					SA設定("goto",0,"goto");
+					if(IfStackP>0){
+						AllStatement[IfStack[IfStackP].IfP].str = numStatement.ToString();
+						IfStack[IfStackP].IfP = p;
+					}
+					break;
+				case "endif":
+					if(IfStackP>0) AllStatement[IfStack[IfStackP].IfP].str = numStatement.ToString();
+					IfStackP--;
+					break;
+				case "while":
+					i++;
+					token複写(ref i);
+					式設定();
+					DoPush(文頭,numStatement,0,"while");
+					SA設定("Number",0,"0"); // ループの出口
+					SA設定("then",0,"then");
+					break;
+				case "repeat":
+					DoPush(文頭,0,0,"repeat");
+					break;
+				case "for": // 初期化, goto 判定, 増分, 判定, then
+					i++;
+					for初期化(ref i);
+					式設定();
+					p = numStatement;
+					SA設定("Number",0,"0");
+					SA設定("goto",0,"goto");
+					int 判定 = i;
+					for判定(ref i);
+					for増分(ref i);
+					int 増分 = numStatement;
+					式設定();
+					AllStatement[p].str = numStatement.ToString();
+					i = 判定;
+					for判定(ref i);
+					式設定();
+					DoPush(増分,numStatement,0,"for");
+					SA設定("Number",0,"0"); // ループの出口
+					SA設定("then",0,"then");
+					break;
+				case "wend":
+				case "next":
+				case "until":
+					string 戻り = "goto";
+					if(文=="until"){
+						戻り = "then"; // 条件が0のとき先頭へ
+						i++;
+						token複写(ref i);
+						式設定();
+					}
+					if(DoStackP>0){
+						SA設定("Number",0,DoStack[DoStackP].BP.ToString());
+						SA設定(戻り,0,戻り);
+						if(DoStack[DoStackP].Type!="repeat") AllStatement[DoStack[DoStackP].IfP].str = numStatement.ToString();
+						for(int j=0;j<numBreak[DoStackP];j++) AllStatement[BreakP[DoStackP,j]].str = numStatement.ToString();
+					}
+					DoStackP--;
+					break;
+				case "break":
+					if(DoStackP>0) BreakP[DoStackP,numBreak[DoStackP]++] = numStatement;
+					SA設定("Number",0,"0"); // ループの出口
+					SA設定("goto",0,"goto");
+					break;
+				case "end":
+					SA設定("end",0,"end");
+					break;
+				case "function": // function 関数名(引数1, 引数2, …)
+					FunctionNameTable[numberOfFunction].name = tokenX[1].str;
+					FunctionNameTable[numberOfFunction++].ptr = numStatement;
+					SA設定("*PStart*",0,"*PStart*");
+					for(i=2;i<numTokenX;i++)
+						if(tokenX[i].type=="Name") SA設定("*Parm*",0,tokenX[i].str);
+					break;
+				case "return":
+					i++;
+					token複写(ref i);
+					式設定();
+					SA設定("return",0,"return");
+					break;
+				case "dim": // dim 名前(添字,…), …
+					i++;
+					while(i<numTokenX){
+						token複写Comma(ref i);
+						i++; // , を読み捨てる
+						SA0();
+						if(checkBox1.Checked) debugSA(numStatement);
+						SA設定("*dimStart",0,token[0].str);
+						// 添字の式だけを移す（最初のArgEndと最後のFuncは除く）
+						for(int j=1;j<numPolish-1;j++) AllStatement[numStatement++] = Polish[j];
+						SA設定("dim",0,"dim");
+					}
+					break;
+				default: // 式の文
+					token複写(ref i);
+					式設定();
+					break;
+			}
+		}
 		// *********************  Eval　関連の関数　**************************
 
 		private void Form1_Load(object sender, System.EventArgs e)
@@ -1738,6 +1869,65 @@ namespace 構文解析
 		private void Eval_PStart(){//*PStart* : 最初の引数のポインタを得る（argDataの数を記録）
 			ptrArg = numArg;
 			if(checkBox1.Checked) MessageBox.Show(" Arg番号 " + ptrArg);
+		}
+
+		// 関数の呼出し：戻り先と式スタックをプログラムスタックに積み、関数の先頭へ飛ぶ
+		private void Eval_funCall(FunctionName F){
+			ProgStack[ptrProgStack++] = new NameData("*progStart",nextIP);
+			while(ptrEvalStack>0) ProgStack[ptrProgStack++] = popEvalStack();
+			NameTable[ptrNameTable++] = new NameData("*function*",StatementNo);
+			nextIP = F.ptr;
+		}
+
+		//*Parm* : 次の引数を仮引数にする（変数は参照渡し、それ以外は値渡し）
+		private void Eval_Param(string name){
+			NameData NM = argData[--ptrArg];
+			if(NM.Name!=""){
+				int ptr = Eval_set_pointer(NM);
+				NM = new NameData(name);
+				NM.Type = "Refer";
+				NM.Val  = ptr;
+			}
+			NM.Name = name;
+			NameTable[ptrNameTable++] = NM;
+		}
+
+		// *dimStart : 宣言する名前を目印として式スタックに積む
+		private void Eval_dimStart(string name){
+			NameData NM = new NameData(name);
+			NM.Type = "DIMSTART";
+			pushEvalStack(NM);
+		}
+
+		// dim : 添字を目印まで取り出し、変数または配列の要素をすべて作る
+		private void Eval_dim(){
+			int[] 上限 = new int[200];
+			int n = 0;
+			NameData NM = popEvalStack();
+			while(ptrEvalStack>0 && NM.Type != "DIMSTART"){ // 最後の添字から
+				上限[n++] = (int)Eval(NM).Val;
+				NM = popEvalStack();
+			}
+			int[] 添字 = new int[n];
+			while(true){
+				string name = NM.Name;
+				if(n>0){
+					name += "(" + 添字[n-1];
+					for(int j=n-2;j>=0;j--) name += "," + 添字[j];
+					name += ")";
+				}
+				NameTable[ptrNameTable++] = new NameData(name,0);
+				int k = 0;
+				while(k<n && ++添字[k] > 上限[k]) 添字[k++] = 0;
+				if(k==n) break;
+			}
+		}
+
+		// ArgEnd : 引数の始まりの目印を式スタックに積む
+		private void Eval_Arg(){
+			NameData NM = new NameData("ArgEnd");
+			NM.Type = "ARGEND";
+			pushEvalStack(NM);
 		}
 
 		//引き数を式スタックから順に取り出し、argDataに積む
