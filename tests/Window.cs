@@ -52,13 +52,13 @@ namespace 構文解析.Tests
 		{
 			timer.Tick += (sender, e) => {
 				foreach (var form in Application.OpenForms.Cast<Form>().ToArray()) {
-					if (form == Form || !answered.Add(form)) continue;
+					if (form == Form || form is Form2 || !answered.Add(form)) continue;
 					if (form.GetType().Name == "MessageBoxForm") {
 						var text = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 						Messages.Add(text);
 						form.DialogResult = Answer(text);
 					}
-					else if (FileDialog != null && !(form is Form2)) FileDialog(form);
+					else if (FileDialog != null) FileDialog(form);
 					else answered.Remove(form);
 				}
 			};
@@ -69,7 +69,16 @@ namespace 構文解析.Tests
 		public T Get<T>(string name) where T : Control => (T)Form.Controls[name];
 		public string Text { get => Get<TextBox>("textBox1").Text; set => Get<TextBox>("textBox1").Text = value; }
 		public void Press(string button) => Get<Button>(button).PerformClick();
-		public void Menu(int menu, int item) => Form.Menu.MenuItems[menu].MenuItems[item].PerformClick();
+		public void Menu(int menu, int item)
+		{
+			answered.Clear(); // a file dialog is the same form each time it is shown
+			Form.Menu.MenuItems[menu].MenuItems[item].PerformClick();
+		}
+		/// <summary>Answers the next file dialogs with this file name.</summary>
+		public void ChooseFile(string path) => FileDialog = dialog => {
+			dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+			((Button)dialog.AcceptButton).PerformClick();
+		};
 		public string[] Lines(string listBox) => Get<ListBox>(listBox).Items.Cast<object>().Select(o => o.ToString()).ToArray();
 
 		/// <summary>文の解析, then 評価; returns the dialogs the run showed.</summary>
