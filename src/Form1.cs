@@ -963,11 +963,11 @@ namespace 構文解析
 		/// <summary>
 		/// Handles ')'. Operators are moved to the output down to the matching '(' or Func mark.
 		/// The '(' is dropped, but a Func mark is written out, so the call comes after its
-		/// arguments.
+		/// arguments. A ')' with nothing open stops when the stack is empty.
 		/// </summary>
 		public void popProcS(){
 			TokenData TK = pop();
-			while(ptrStack >= 0){
+			while(TK.operation != "Empty"){
 				if(TK.operation == "("){
 					return;
 				}else if(TK.operation == "Func"){
@@ -980,11 +980,12 @@ namespace 構文解析
 		}
 		/// <summary>
 		/// Handles ',' between arguments. The argument's operators are moved to the output, and the
-		/// Func mark is pushed back so that the call stays open.
+		/// Func mark is pushed back so that the call stays open. Outside a call it stops when the
+		/// stack is empty.
 		/// </summary>
 		public void popProcF() {
 			TokenData TK = pop();
-			while(ptrStack >=0){
+			while(TK.operation != "Empty"){
 				if(TK.operation== "Func"){
 					push(TK);
 					break;
@@ -1545,12 +1546,12 @@ namespace 構文解析
 		}
 		/// <summary>
 		/// Both operands are cut to whole numbers first. Example: 7.9 % 3 gives 1. A right side
-		/// that cuts to 0 makes the long division throw.
+		/// that cuts to 0 gives 計算できません.
 		/// </summary>
 		private void Eval_mod(){
 			NameData right = Eval(popEvalStack());
 			NameData left  = Eval(popEvalStack());
-			if(left.Type=="Number" && right.Type=="Number" ) 
+			if(left.Type=="Number" && right.Type=="Number" && (long)(right.Val)!=0) 
 				pushEvalStack(new NameData("",(long)(left.Val)%(long)(right.Val)));
 			else 	
 				pushEvalStack(new NameData("","計算できません" ));

@@ -24,6 +24,9 @@ namespace 構文解析.Tests
 		// priorities, unary minus, exponents, "" inside a string
 		[InlineData("MsgBox(2 + 3 * 4 ^ 2 - (-1) + 1.5E+3 + 2E1 + 7 mod 4)", "1574")]
 		[InlineData("MsgBox(\"a\"\"b\")", "a\"b")]
+		// a ')' or ',' that closes nothing is passed over; mod by a number that cuts to 0
+		[InlineData("x = (1 + 2)) : y = 4, 5 : MsgBox(x + y)", "7")]
+		[InlineData("MsgBox(5 mod 0.5)", "計算できません")]
 		public void Runs(string program, string shown) => Window.Run(w => {
 			Assert.Equal(shown, w.Run(program).First());
 		});
